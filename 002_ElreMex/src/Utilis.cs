@@ -1,0 +1,10 @@
+namespace ElreMex
+{
+    public class Utilis
+    {
+        // Konstruktor
+        public Utilis()
+        {
+        }
+    }
+}
