@@ -166,7 +166,7 @@ namespace GarreVex
 
         private bool IstFehlerVorhanden()
         {
-            foreach (Control lControl in tableLayoutPanelEintraege.Controls)
+            foreach (Control lControl in new System.Collections.ArrayList(tableLayoutPanelEintraege.Controls))
             {
                 // A field counts as faulty when the fill-in or the format provider holds non-blank
                 // text for it; the OK provider is not read.
