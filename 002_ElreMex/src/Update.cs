@@ -49,7 +49,7 @@ namespace ElreMex
             finally
             {
                 // hide the notification
-                m_sNotify.Visible = false;
+                if (m_sNotify != null) m_sNotify.Visible = false;
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
 
@@ -52,7 +53,7 @@ namespace ElreMex
             var pVersionFrame = new Version(m_ProgrammName, m_AktuelleVersion);
             m_LokalerPfad = pVersionFrame.LokalerPfad;
 
-            var ftp = new Ftp(FTPHOST, FTPPASSWORD, FTPUSERNAME, true)
+            var ftp = new Ftp(ConfigurationManager.AppSettings["FtpHost"] ?? FTPHOST, FTPPASSWORD, FTPUSERNAME, true)
             {
                 Dateiname = pVersionFrame.DateiName,
                 PfadLokal = pVersionFrame.LokalerPfad,
@@ -88,7 +89,7 @@ namespace ElreMex
             }
             Directory.CreateDirectory(m_TempVerzeichnis);
 
-            var ftp = new Ftp(FTPHOST, FTPPASSWORD, FTPUSERNAME, true)
+            var ftp = new Ftp(ConfigurationManager.AppSettings["FtpHost"] ?? FTPHOST, FTPPASSWORD, FTPUSERNAME, true)
             {
                 PfadLokal = m_TempVerzeichnis,
                 PfadServer = Path.Combine(m_ProgrammName, NeueVersion)
