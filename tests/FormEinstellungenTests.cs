@@ -30,9 +30,9 @@ namespace Tests
             File.Delete(m_Vorlage);
         }
 
-        T Feld<T>(string i_Name)
+        T Feld<T>(string i_Name, FormEinstellungen i_Form = null)
         {
-            return (T)typeof(FormEinstellungen).GetField(i_Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_Form);
+            return (T)typeof(FormEinstellungen).GetField(i_Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(i_Form ?? m_Form);
         }
 
         // Fills a box and checks it as leaving it does.
@@ -162,8 +162,7 @@ namespace Tests
                 using (var lForm = new FormEinstellungen())
                 {
                     lForm.Show();
-                    var lTb = (TextBox)typeof(FormEinstellungen).GetField("txtNetskat", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lForm);
-                    Assert.Equal(lPfad, lTb.Text);
+                    Assert.Equal(lPfad, Feld<TextBox>("txtNetskat", lForm).Text);
                 }
             }
             finally
