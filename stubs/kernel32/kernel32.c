@@ -79,7 +79,7 @@ static char *NaechsteZeile(char *zeile, size_t laenge)
 int GetPrivateProfileString(const char *section, const char *key, const char *def, char *retVal, int size, const char *filePath)
 {
     char *text = LiesDatei(filePath);
-    const char *wert = def ? def : "";
+    const char *wert = def;
     size_t wertLaenge = strlen(wert);
     int inSektion = 0;
     char *zeile = text;
@@ -95,13 +95,10 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
         }
         zeile = NaechsteZeile(zeile, laenge);
     }
-    if (wertLaenge + 1 > (size_t)size)
-        wertLaenge = size > 0 ? (size_t)size - 1 : 0;
-    if (size > 0)
-    {
-        memmove(retVal, wert, wertLaenge);
-        retVal[wertLaenge] = 0;
-    }
+    if (wertLaenge > (size_t)size - 1)
+        wertLaenge = (size_t)size - 1;
+    memmove(retVal, wert, wertLaenge);
+    retVal[wertLaenge] = 0;
     free(text);
     return (int)wertLaenge;
 }
