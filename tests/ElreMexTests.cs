@@ -128,9 +128,19 @@ namespace Tests
             Assert.True(lFtp.Upload());
             Assert.Equal("Inhalt", File.ReadAllText(Path.Combine(m_Server.Verzeichnis, "Ablage", "Datei.txt")));
 
+            // A download that cannot be stored is fetched again by the next call.
+            lFtp.PfadLokal = Path.Combine(lLokal, "Fehlt");
+            Assert.Equal(DownloadZuTun.Fehler, lFtp.Download());
+            lFtp.PfadLokal = lLokal;
+            // A longer local file is replaced by exactly the server's bytes.
+            File.WriteAllText(Path.Combine(lLokal, "Datei.txts"), "Alter längerer Inhalt");
             Assert.Equal(DownloadZuTun.Ok, lFtp.Download());
-            Assert.Equal("Inhalt", File.ReadAllText(Path.Combine(lLokal, "Datei.txts")).Trim());
+            Assert.Equal("Inhalt", File.ReadAllText(Path.Combine(lLokal, "Datei.txts")));
             Assert.Equal(DownloadZuTun.DateiIdentisch, lFtp.Download());
+
+            File.WriteAllText(Path.Combine(lLokal, "Datei.txt"), "Alter längerer Inhalt");
+            Assert.Equal(DownloadZuTun.Ok, lFtp.DownloadInhaltVerzeichnis());
+            Assert.Equal("Inhalt", File.ReadAllText(Path.Combine(lLokal, "Datei.txt")));
 
             lFtp.Dateiname = "Fehlt.txt";
             Assert.Equal(DownloadZuTun.Fehler, lFtp.Download());

@@ -88,10 +88,16 @@ namespace Tests
             string lInhalt = File.ReadAllText(m_Vorlage);
             foreach (string lWert in new[] { "Anna Berg", "anni", "geheim", Application.StartupPath, "/opt/Netskat", "anna.berg@example.de" })
                 Assert.Contains(lWert, lInhalt);
+
+            // A corrected box is written by the next save too.
+            Eintragen("txtNickname", "berg7");
+            KlickeJa("BtnSpeichern");
+            Assert.Contains("%nick berg7 |", File.ReadAllText(m_Vorlage));
         }
 
         [Theory]
         [InlineData("txtNachname", "", "errorProviderAusfuellen")]
+        [InlineData("txtNetskat", "", "errorProviderAusfuellen")]
         [InlineData("txtEMail", "anna.berg@", "errorProviderFehler")]
         public void Speichern_VerweigertFalscheFelder(string i_Box, string i_Text, string i_Provider)
         {
@@ -102,6 +108,16 @@ namespace Tests
 
             Assert.NotEmpty(Feld<ErrorProvider>(i_Provider).GetError(Feld<TextBox>(i_Box)));
             Assert.Empty(Feld<ErrorProvider>("errorProviderOk").GetError(Feld<TextBox>(i_Box)));
+            Assert.Equal(new[] { "Bitte alles ausfüllen" }, m_Titel);
+            Assert.Equal(lVorher, File.ReadAllText(m_Vorlage));
+        }
+
+        [Fact]
+        public void Speichern_VerweigertNieBetreteneFelder()
+        {
+            string lVorher = File.ReadAllText(m_Vorlage);
+            KlickeJa("BtnSpeichern");
+
             Assert.Equal(new[] { "Bitte alles ausfüllen" }, m_Titel);
             Assert.Equal(lVorher, File.ReadAllText(m_Vorlage));
         }

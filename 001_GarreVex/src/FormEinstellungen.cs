@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using GarreVex.Properties;
@@ -18,6 +20,7 @@ namespace GarreVex
         }
         private string _mIrcPfad;
         private bool _blnIstGespeichert = false;
+        private string _strVorlage;
 
         private void FormEinstellungen_Load(object sender, EventArgs e)
         {
@@ -117,7 +120,7 @@ namespace GarreVex
             string lStrDateiInhalt;
             using (StreamReader lSr = new StreamReader(lStrPathname, Encoding.Default))
             {
-                lStrDateiInhalt = lSr.ReadToEnd();
+                lStrDateiInhalt = _strVorlage ?? lSr.ReadToEnd();
             }
             // An empty template has no placeholders to fill, so saving stops here.
             if (lStrDateiInhalt.Length == 0)
@@ -126,18 +129,23 @@ namespace GarreVex
                                 Resources.Die_Datei_ist_leer, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
             }
-            // Replacements run in order over the text as it grows, so an entered value that
-            // contains a later placeholder word such as "Kennwort" is replaced as well.
-            lStrDateiInhalt = lStrDateiInhalt.Replace("RichtigerName", lStrVornameNachname);
-            lStrDateiInhalt = lStrDateiInhalt.Replace("Nickname", txtNickname.Text.Trim());
-            lStrDateiInhalt = lStrDateiInhalt.Replace("Kennwort", txtKennwort.Text.Trim());
-            // PfadMirc always gets the program's own folder, set at load; the dialog offers no
-            // field for it.
-            lStrDateiInhalt = lStrDateiInhalt.Replace("PfadMirc", _mIrcPfad);
-            lStrDateiInhalt = lStrDateiInhalt.Replace("PfadNetskat", txtNetskat.Text.Trim());
-            lStrDateiInhalt = lStrDateiInhalt.Replace("Emailadresse", txtEMail.Text.Trim());
-            // The template is overwritten in place, so after one save its placeholders are gone
-            // and later saves find nothing left to fill.
+            _strVorlage = lStrDateiInhalt;
+            // All placeholders are replaced in one pass, so an entered value that contains a
+            // placeholder word such as "Kennwort" stays as it was entered.
+            var lWerte = new Dictionary<string, string>
+            {
+                { "RichtigerName", lStrVornameNachname },
+                { "Nickname", txtNickname.Text.Trim() },
+                { "Kennwort", txtKennwort.Text.Trim() },
+                // PfadMirc always gets the program's own folder, set at load; the dialog offers no
+                // field for it.
+                { "PfadMirc", _mIrcPfad },
+                { "PfadNetskat", txtNetskat.Text.Trim() },
+                { "Emailadresse", txtEMail.Text.Trim() }
+            };
+            lStrDateiInhalt = Regex.Replace(lStrDateiInhalt, string.Join("|", lWerte.Keys), m => lWerte[m.Value]);
+            // The template is overwritten in place; the text read first is kept, so later saves
+            // in this dialog fill its placeholders again.
             using (StreamWriter lSw = new StreamWriter(lStrPathname))
             {
                 lSw.Write(lStrDateiInhalt);
@@ -166,8 +174,13 @@ namespace GarreVex
 
         private bool IstFehlerVorhanden()
         {
-            foreach (Control lControl in new System.Collections.ArrayList(tableLayoutPanelEintraege.Controls))
+            // The Netskat box sits in its group box.
+            var lControls = new System.Collections.ArrayList(tableLayoutPanelEintraege.Controls);
+            lControls.AddRange(groupBox1.Controls);
+            foreach (Control lControl in lControls)
             {
+                // Checks every box as leaving it does, so a box the user never entered counts too.
+                txtBox_Validating(lControl, null);
                 // A field counts as faulty when the fill-in or the format provider holds non-blank
                 // text for it; the OK provider is not read.
                 if (!String.IsNullOrWhiteSpace(errorProviderAusfuellen.GetError(lControl))) return true;
@@ -189,35 +202,35 @@ namespace GarreVex
             switch (lTb.Name)
             {
                 case "txtNetskat":
-                    if (lTb.TextLength == 0)
+                    if (String.IsNullOrWhiteSpace(lTb.Text))
                     lStrFehlt = "Bitte den Pfad zur Netskat.exe auswählen";
                     else
                     lStrOk = "Korrekt";
                     break;
 
                 case "txtVorname":
-                    if (lTb.TextLength == 0)
+                    if (String.IsNullOrWhiteSpace(lTb.Text))
                         lStrFehlt = "Bitte den Vornamen eintragen";
                     else
                         lStrOk = "Korrekt";
                     break;
 
                 case "txtNachname":
-                    if (lTb.TextLength == 0)
+                    if (String.IsNullOrWhiteSpace(lTb.Text))
                         lStrFehlt = "Bitte den Nachnamen eintragen";
                     else
                         lStrOk = "Korrekt";
                     break;
 
                 case "txtNickname":
-                    if (lTb.TextLength == 0)
+                    if (String.IsNullOrWhiteSpace(lTb.Text))
                         lStrFehlt = "Bitte den Nicknamen eintragen";
                     else
                         lStrOk = "Korrekt";
                     break;
 
                 case "txtKennwort":
-                    if (lTb.TextLength == 0)
+                    if (String.IsNullOrWhiteSpace(lTb.Text))
                         lStrFehlt = "Bitte das Kennwort eintragen";
                     else
                         lStrOk = "Korrekt";

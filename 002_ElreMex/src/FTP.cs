@@ -286,27 +286,25 @@ namespace ElreMex
                     return DownloadZuTun.DateiIdentisch;
                 }
 
-                LetztesAuslesedatum = sDateiDatum;
-
                 var request = (FtpWebRequest)WebRequest.Create(targetUri);
                 request.Method = "RETR";
                 request.Credentials = new NetworkCredential(Benutzername, Passwort);
 
                 using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
                 {
-                    var sw = new StreamWriter(File.OpenWrite(sLokalerPfad));
                     Stream responseStream = response.GetResponseStream();
 
                     if (responseStream != null)
                     {
-                        var sr = new StreamReader(responseStream);
-                        sw.WriteLine(sr.ReadToEnd());
-                        sw.Close();
-                        sr.Close();
+                        using (FileStream target = File.Create(sLokalerPfad))
+                        {
+                            responseStream.CopyTo(target);
+                        }
                     }
 
                     Console.WriteLine(@"Status Download: {0} ", response.StatusDescription);
                 }
+                LetztesAuslesedatum = sDateiDatum;
                 eDownloadMoeglich = DownloadZuTun.Ok;
                 Console.WriteLine(@"Download beendet");
             }
@@ -352,7 +350,9 @@ namespace ElreMex
             {
                 List<string> listOfFiles = HoleVerzeichnisInhaltVonServer(sServerPfad);
 
-                if (listOfFiles == null || listOfFiles.Count == 0)
+                if (listOfFiles == null)
+                    return DownloadZuTun.Fehler;
+                if (listOfFiles.Count == 0)
                     return DownloadZuTun.NixDa;
 
                 sDownloadInfo += $"{listOfFiles.Count} Datein stehen für den Download bereit.\n";
@@ -374,7 +374,7 @@ namespace ElreMex
                         {
                             if (source == null)
                                 continue;
-                            using (FileStream target = File.OpenWrite(sAblageName))
+                            using (FileStream target = File.Create(sAblageName))
                             {
                                 source.CopyTo(target);
                             }
