@@ -141,7 +141,7 @@ namespace Tests
             string lLog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StartemIRC.log");
             File.Delete(lLog);
             AllesEintragen();
-            KlickeJa("btnAbbrechen");
+            KlickeJa("btnBeenden");
 
             Assert.Equal(new[] { "Speichern?", "Speichern erfolgreich" }, m_Titel);
             Assert.Contains("Anna Berg", File.ReadAllText(m_Vorlage));

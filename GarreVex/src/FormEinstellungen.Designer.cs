@@ -45,11 +45,11 @@ namespace GarreVex
             this.txtNickname = new System.Windows.Forms.TextBox();
             this.txtKennwort = new System.Windows.Forms.TextBox();
             this.btnNetskat = new System.Windows.Forms.Button();
-            this.btnAbbrechen = new System.Windows.Forms.Button();
+            this.btnBeenden = new System.Windows.Forms.Button();
             this.BtnSpeichern = new System.Windows.Forms.Button();
             this.tableLayoutPanelEintraege = new System.Windows.Forms.TableLayoutPanel();
             this.lblEmail = new System.Windows.Forms.Label();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.groupBoxInstallationspfad = new System.Windows.Forms.GroupBox();
             this.txtEMail = new System.Windows.Forms.TextBox();
             this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.errorProviderAusfuellen = new System.Windows.Forms.ErrorProvider(this.components);
@@ -57,7 +57,7 @@ namespace GarreVex
             this.errorProviderFehler = new System.Windows.Forms.ErrorProvider(this.components);
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.tableLayoutPanelEintraege.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.groupBoxInstallationspfad.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.errorProviderAusfuellen)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.errorProviderOk)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.errorProviderFehler)).BeginInit();
@@ -193,17 +193,17 @@ namespace GarreVex
             this.btnNetskat.UseVisualStyleBackColor = true;
             this.btnNetskat.Click += new System.EventHandler(this.btnNetskat_Click);
             // 
-            // btnAbbrechen
+            // btnBeenden
             // 
-            this.btnAbbrechen.AccessibleName = "FormularBeenden";
-            this.btnAbbrechen.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnAbbrechen.Location = new System.Drawing.Point(370, 7);
-            this.btnAbbrechen.Name = "btnAbbrechen";
-            this.btnAbbrechen.Size = new System.Drawing.Size(74, 23);
-            this.btnAbbrechen.TabIndex = 15;
-            this.btnAbbrechen.Text = "Beenden";
-            this.btnAbbrechen.UseVisualStyleBackColor = true;
-            this.btnAbbrechen.Click += new System.EventHandler(this.btnAbbrechen_Click);
+            this.btnBeenden.AccessibleName = "FormularBeenden";
+            this.btnBeenden.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnBeenden.Location = new System.Drawing.Point(370, 7);
+            this.btnBeenden.Name = "btnBeenden";
+            this.btnBeenden.Size = new System.Drawing.Size(74, 23);
+            this.btnBeenden.TabIndex = 15;
+            this.btnBeenden.Text = "Beenden";
+            this.btnBeenden.UseVisualStyleBackColor = true;
+            this.btnBeenden.Click += new System.EventHandler(this.btnBeenden_Click);
             // 
             // BtnSpeichern
             // 
@@ -232,7 +232,7 @@ namespace GarreVex
             this.tableLayoutPanelEintraege.Controls.Add(this.lblNachname, 0, 3);
             this.tableLayoutPanelEintraege.Controls.Add(this.lblNickname, 0, 4);
             this.tableLayoutPanelEintraege.Controls.Add(this.txtKennwort, 1, 5);
-            this.tableLayoutPanelEintraege.Controls.Add(this.groupBox1, 0, 0);
+            this.tableLayoutPanelEintraege.Controls.Add(this.groupBoxInstallationspfad, 0, 0);
             this.tableLayoutPanelEintraege.Controls.Add(this.txtEMail, 1, 6);
             this.tableLayoutPanelEintraege.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelEintraege.Location = new System.Drawing.Point(0, 0);
@@ -260,20 +260,20 @@ namespace GarreVex
             this.lblEmail.TabIndex = 12;
             this.lblEmail.Text = "E-Mail";
             // 
-            // groupBox1
+            // groupBoxInstallationspfad
             // 
-            this.tableLayoutPanelEintraege.SetColumnSpan(this.groupBox1, 3);
-            this.groupBox1.Controls.Add(this.btnNetskat);
-            this.groupBox1.Controls.Add(this.lblNetskat);
-            this.groupBox1.Controls.Add(this.txtNetskat);
-            this.groupBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox1.Location = new System.Drawing.Point(6, 6);
-            this.groupBox1.Name = "groupBox1";
-            this.tableLayoutPanelEintraege.SetRowSpan(this.groupBox1, 2);
-            this.groupBox1.Size = new System.Drawing.Size(442, 74);
-            this.groupBox1.TabIndex = 17;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Installationspfad";
+            this.tableLayoutPanelEintraege.SetColumnSpan(this.groupBoxInstallationspfad, 3);
+            this.groupBoxInstallationspfad.Controls.Add(this.btnNetskat);
+            this.groupBoxInstallationspfad.Controls.Add(this.lblNetskat);
+            this.groupBoxInstallationspfad.Controls.Add(this.txtNetskat);
+            this.groupBoxInstallationspfad.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxInstallationspfad.Location = new System.Drawing.Point(6, 6);
+            this.groupBoxInstallationspfad.Name = "groupBoxInstallationspfad";
+            this.tableLayoutPanelEintraege.SetRowSpan(this.groupBoxInstallationspfad, 2);
+            this.groupBoxInstallationspfad.Size = new System.Drawing.Size(442, 74);
+            this.groupBoxInstallationspfad.TabIndex = 17;
+            this.groupBoxInstallationspfad.TabStop = false;
+            this.groupBoxInstallationspfad.Text = "Installationspfad";
             // 
             // txtEMail
             // 
@@ -318,7 +318,7 @@ namespace GarreVex
             // splitContainer.Panel2
             // 
             this.splitContainer.Panel2.Controls.Add(this.BtnSpeichern);
-            this.splitContainer.Panel2.Controls.Add(this.btnAbbrechen);
+            this.splitContainer.Panel2.Controls.Add(this.btnBeenden);
             this.splitContainer.Panel2.Margin = new System.Windows.Forms.Padding(2);
             this.splitContainer.Panel2.Padding = new System.Windows.Forms.Padding(2);
             this.splitContainer.Size = new System.Drawing.Size(454, 249);
@@ -343,8 +343,8 @@ namespace GarreVex
             this.Load += new System.EventHandler(this.FormEinstellungen_Load);
             this.tableLayoutPanelEintraege.ResumeLayout(false);
             this.tableLayoutPanelEintraege.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.groupBoxInstallationspfad.ResumeLayout(false);
+            this.groupBoxInstallationspfad.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.errorProviderAusfuellen)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.errorProviderOk)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.errorProviderFehler)).EndInit();
@@ -369,10 +369,10 @@ namespace GarreVex
         private TextBox txtNickname;
         private TextBox txtKennwort;
         private Button btnNetskat;
-        private Button btnAbbrechen;
+        private Button btnBeenden;
         private Button BtnSpeichern;
         private TableLayoutPanel tableLayoutPanelEintraege;
-        private GroupBox groupBox1;
+        private GroupBox groupBoxInstallationspfad;
         private FolderBrowserDialog folderBrowserDialog;
         private Label lblEmail;
         private TextBox txtEMail;

@@ -54,7 +54,7 @@ namespace GarreVex
             }
         }
 
-        private void btnAbbrechen_Click(object sender, EventArgs e)
+        private void btnBeenden_Click(object sender, EventArgs e)
         {
             if (_blnIstGespeichert == false)
             {
@@ -75,7 +75,7 @@ namespace GarreVex
                 lStrPfad = Path.Combine(lStrPfad, @"StartemIRC.exe");
                 if (File.Exists(lStrPfad))
                 {
-                    System.Diagnostics.Process.Start(new ProcessStartInfo(lStrPfad));
+                    Process.Start(new ProcessStartInfo(lStrPfad));
                 }
                 else
                 {
@@ -176,7 +176,7 @@ namespace GarreVex
         {
             // The Netskat box sits in its group box.
             var lControls = new System.Collections.ArrayList(tableLayoutPanelEintraege.Controls);
-            lControls.AddRange(groupBox1.Controls);
+            lControls.AddRange(groupBoxInstallationspfad.Controls);
             foreach (Control lControl in lControls)
             {
                 // Checks every box as leaving it does, so a box the user never entered counts too.
@@ -197,7 +197,7 @@ namespace GarreVex
             if (lTb == null) return;
 
             string lStrFehlt = String.Empty;
-            string lSrtFehler = String.Empty;
+            string lStrFehler = String.Empty;
             string lStrOk = String.Empty;
             switch (lTb.Name)
             {
@@ -244,12 +244,12 @@ namespace GarreVex
                     else if (Helper.IsValidEmail(lTb.Text)) 
                         lStrOk = "Korrekt";
                     else
-                        lSrtFehler = "Das Format der angegebenen E-Mailadresse ist ungültig.";
+                        lStrFehler = "Das Format der angegebenen E-Mailadresse ist ungültig.";
                     break;
             }
             // Only one of the three texts is ever non-empty; the empty ones clear the other
             // providers' icons, so each box shows at most one icon.
-            SetErrorProviderTxt(lTb, lStrOk, lStrFehlt, lSrtFehler);
+            SetErrorProviderTxt(lTb, lStrOk, lStrFehlt, lStrFehler);
         }
 
         /// <summary>
