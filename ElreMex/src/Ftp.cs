@@ -12,8 +12,8 @@ namespace ElreMex
     {
         #region members
 
-        const char CHARX = '/';
-        const char CHARY = '\\';
+        const char SLASH = '/';
+        const char BACKSLASH = '\\';
 
         #endregion members
 
@@ -131,11 +131,11 @@ namespace ElreMex
 
         public bool NeuesVerzeichnisAnlegen()
         {
-            bool bischonDa = false;
+            bool bAngelegt = false;
             FtpWebResponse response = null;
 
             string sPfad = Path.Combine(HostName, PfadServer);
-            sPfad = sPfad.Replace(Ftp.CHARY, Ftp.CHARX);
+            sPfad = sPfad.Replace(Ftp.BACKSLASH, Ftp.SLASH);
 
             Uri targetUri = new Uri("ftp://" + sPfad);
 
@@ -146,7 +146,7 @@ namespace ElreMex
                 request.Proxy = null;
                 request.Credentials = new NetworkCredential(Benutzername, Passwort);
                 response = (FtpWebResponse)request.GetResponse();
-                bischonDa = true;
+                bAngelegt = true;
             }
             catch (UriFormatException uExp)
             {
@@ -180,7 +180,7 @@ namespace ElreMex
             {
                 response?.Close();
             }
-            return bischonDa;
+            return bAngelegt;
         }
 
         public bool Upload()
@@ -190,7 +190,7 @@ namespace ElreMex
             FtpWebResponse response = null;
             string targetPath = Path.Combine(PfadServer, Dateiname);
             targetPath = Path.Combine(HostName, targetPath);
-            targetPath = targetPath.Replace(Ftp.CHARY, Ftp.CHARX);
+            targetPath = targetPath.Replace(Ftp.BACKSLASH, Ftp.SLASH);
 
             Uri targetUri = new Uri("ftp://" + targetPath);
 
@@ -263,7 +263,7 @@ namespace ElreMex
             string sLokalerPfad = Path.Combine(PfadLokal, Dateiname);
             sLokalerPfad += "s";
             targetPath = Path.Combine(HostName, targetPath);
-            targetPath = targetPath.Replace(Ftp.CHARY, Ftp.CHARX);
+            targetPath = targetPath.Replace(Ftp.BACKSLASH, Ftp.SLASH);
 
             Uri targetUri = new Uri("ftp://" + targetPath);
             DownloadZuTun eDownloadMoeglich = DownloadZuTun.Fehler;
@@ -275,9 +275,9 @@ namespace ElreMex
                 reqFTP.Credentials = new NetworkCredential(Benutzername, Passwort);
 
                 string sDateiDatum;
-                using (var response2 = (FtpWebResponse)reqFTP.GetResponse())
+                using (var responseDatum = (FtpWebResponse)reqFTP.GetResponse())
                 {
-                    DateTime dtime = response2.LastModified;
+                    DateTime dtime = responseDatum.LastModified;
                     sDateiDatum = dtime.ToString(CultureInfo.InvariantCulture);
                 }
 
@@ -361,7 +361,7 @@ namespace ElreMex
                 foreach (string sFileName in listOfFiles)
                 {
                     string sFullname = Path.Combine(sServerPfad, sFileName);
-                    sFullname = sFullname.Replace(Ftp.CHARY, Ftp.CHARX);
+                    sFullname = sFullname.Replace(Ftp.BACKSLASH, Ftp.SLASH);
                     var request = (FtpWebRequest)WebRequest.Create(new Uri("ftp://" + sFullname));
 
                     request.Credentials = new NetworkCredential(Benutzername, Passwort);
@@ -418,9 +418,8 @@ namespace ElreMex
 
         private List<string> HoleVerzeichnisInhaltVonServer(string i_ServerPfadVon)
         {
-            string sServerQuelle = i_ServerPfadVon;
-            sServerQuelle = Path.Combine(HostName, sServerQuelle);
-            sServerQuelle = sServerQuelle.Replace(Ftp.CHARY, Ftp.CHARX);
+            string sServerQuelle = Path.Combine(HostName, i_ServerPfadVon);
+            sServerQuelle = sServerQuelle.Replace(Ftp.BACKSLASH, Ftp.SLASH);
 
             Uri targetUri = new Uri("ftp://" + sServerQuelle);
 
