@@ -8,11 +8,11 @@ namespace ElreMex
 {
     public static class Update
     {
-        static NotifyIcon m_sNotify;
+        static NotifyIcon m_Notify;
         static string m_sProgrammName;
         static string m_sVersion;
 
-        static System.Drawing.Icon m_Icon;
+        static Icon m_Icon;
 
         static public void PruefeUndMacheUpdate(string i_ProgrammName)
         {
@@ -49,7 +49,7 @@ namespace ElreMex
             finally
             {
                 // hide the notification
-                if (m_sNotify != null) m_sNotify.Visible = false;
+                if (m_Notify != null) m_Notify.Visible = false;
             }
         }
 
@@ -59,16 +59,16 @@ namespace ElreMex
         private static void InitIcon(string i_ProgrammName)
         {
             if(i_ProgrammName.Equals("ElreMex", StringComparison.OrdinalIgnoreCase))
-                m_Icon = global::ElreMex.Resource1.SucheUpdate;
+                m_Icon = Resource1.SucheUpdate;
             else if (i_ProgrammName.ToLower().Equals("mirc"))
-                m_Icon = global::ElreMex.Resource1.mIRC;
+                m_Icon = Resource1.mIRC;
             else if (i_ProgrammName.Equals("Setzliste", StringComparison.OrdinalIgnoreCase))
-                m_Icon = global::ElreMex.Resource1.Fuchs;
+                m_Icon = Resource1.Fuchs;
         }
 
         private static void bw_DoWork(object sender, DoWorkEventArgs e)
         {
-            m_sNotify = new NotifyIcon
+            m_Notify = new NotifyIcon
             {
                 Icon = m_Icon,
                 BalloonTipTitle = Resources.Update_bw_DoWork_Update,
@@ -76,7 +76,7 @@ namespace ElreMex
                 Visible = true
             };
 
-            m_sNotify.ShowBalloonTip(5000);
+            m_Notify.ShowBalloonTip(5000);
         }
     }
 }

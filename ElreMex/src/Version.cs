@@ -84,9 +84,9 @@ namespace ElreMex
 
             try
             {
-                using (TextWriter reader = new StreamWriter(LokalerPfadUndDateiName, false, System.Text.Encoding.Default))
+                using (TextWriter writer = new StreamWriter(LokalerPfadUndDateiName, false, System.Text.Encoding.Default))
                 {
-                    xmlSerializer.Serialize(reader, this);
+                    xmlSerializer.Serialize(writer, this);
                 }
             }
             catch (Exception)
@@ -103,9 +103,9 @@ namespace ElreMex
             try
             {
                 var xmlSerializer = new XmlSerializer(typeof(Version));
-                using (var writer = new FileStream(i_Dateiname, FileMode.Open, FileAccess.Read, FileShare.Read))
+                using (var reader = new FileStream(i_Dateiname, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    var aktVersion = (Version)xmlSerializer.Deserialize(writer);
+                    var aktVersion = (Version)xmlSerializer.Deserialize(reader);
                     if (i_MitVergleich)
                         m_MussUpdate = !VersionsNummer.Equals(aktVersion.VersionsNummer);
                     VersionsNummer = aktVersion.VersionsNummer;
