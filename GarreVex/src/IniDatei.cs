@@ -38,7 +38,7 @@ namespace GarreVex
         }
 
         /// <summary>
-        /// Read from InfiFile
+        /// Read from IniFile
         /// </summary>
         /// <param name="i_Section"></param>
         /// <param name="i_Key"></param>
